@@ -1,0 +1,30 @@
+using UnityEngine;
+
+/// <summary>
+/// Sets the text on this object's mesh and on the first child's mesh.
+/// </summary>
+public class TextControler : MonoBehaviour {
+	private tk2dTextMesh name;
+	private tk2dTextMesh numPoints;
+	// Use this for initialization
+	void Start () {
+		name = this.GetComponent<tk2dTextMesh>();
+		// Expects the number mesh on child 0; another child order breaks setNumber.
+		numPoints = this.transform.GetChild(0).GetComponent<tk2dTextMesh>();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+	public void setName(string text)
+	{
+		name.text = text;
+	}
+
+	public void setNumber(string text)
+	{
+		numPoints.text = text;
+	}
+}

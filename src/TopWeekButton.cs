@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class TopWeekButton : MonoBehaviour {
+    public AudioClip playClip;
+    private AudioSource audioScouce;
+	// Use this for initialization
+	void Start () {
+        audioScouce = GetComponent<AudioSource>();
+	}
+	
+	void OnMouseDown() {
+        // A missing SOUND key reads as 0, so sound counts as off until it is saved.
+        bool isOn = (PlayerPrefs.GetInt("SOUND") == 0) ? false : true;
+        if (isOn)
+        {
+            audioScouce.PlayOneShot(playClip);
+        }
+        // The clip may be cut off when the scene loads.
+        Application.LoadLevel("TopWeekScores");
+	}
+}
