@@ -7,8 +7,8 @@ using System.Collections.Generic;
 /// </summary>
 public class Scene
 {
-    public readonly GameObject camera, world, player, healthBar, splash, water, edge, tube, pointZone,
-        points, text, sound, topWeek, debug, distance, links;
+    public readonly GameObject camera, world, player, healthBar, water, edge, tube, pointZone,
+        points, text, sound, topWeek, debug, distance;
 
     public Scene()
     {
@@ -22,7 +22,7 @@ public class Scene
         player.AddComponent<PlayerControl>().velocity = new Vector2(3, -1);
         player.transform.position = new Vector3(5, -4, 0);
         healthBar = Make("HealthBar", "HealthBar");
-        splash = Make("Splash");
+        GameObject splash = Make("Splash");
         splash.SetActive(false);
         water = Make("Water");
         water.AddComponent<Remover>().splash = splash;
@@ -57,7 +57,7 @@ public class Scene
         distance.AddComponent<UiDistance>();
 
         // The inspector's values are in place before Awake, so the object wakes once they are set.
-        links = Make("Store links");
+        GameObject links = Make("Store links");
         links.SetActive(false);
         StoreLink store = links.AddComponent<StoreLink>();
         store.isAndroid = true;
