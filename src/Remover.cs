@@ -17,7 +17,7 @@ public class Remover : MonoBehaviour {
             // Camera follow is switched off before the player is destroyed, so it never tracks a
             // missing target.
             GameObject.FindGameObjectWithTag("MainCamera").GetComponent<CameraFollow>().enabled = false;
-            if (GameObject.FindGameObjectWithTag("HealthBar").activeSelf)
+            if (GameObject.FindGameObjectWithTag("HealthBar") != null && GameObject.FindGameObjectWithTag("HealthBar").activeSelf)
                 GameObject.FindGameObjectWithTag("HealthBar").SetActive(false);
             Instantiate(splash, col.transform.position, transform.rotation);
             Destroy(col.gameObject);

@@ -36,6 +36,11 @@ public class JobTests
         Assert.Empty(Application.levelsLoaded);
         Engine.Step(0.5f);
         Assert.Equal(new object[] { 0 }, Application.levelsLoaded);
+
+        Play();
+        scene.healthBar.SetActive(false);
+        scene.water.SendMessage("OnTriggerEnter2D", scene.player.GetComponent<Collider2D>());
+        Assert.False(scene.player);
     }
 
     [Fact]
