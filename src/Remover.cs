@@ -7,8 +7,6 @@ using System.Collections;
 /// </summary>
 public class Remover : MonoBehaviour {
     public GameObject splash;
-	public Remover () {
-	}
 
     void OnTriggerEnter2D(Collider2D col)
     { 

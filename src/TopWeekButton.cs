@@ -10,8 +10,7 @@ public class TopWeekButton : MonoBehaviour {
 	
 	void OnMouseDown() {
         // A missing SOUND key reads as 0, so sound counts as off until it is saved.
-        bool isOn = (PlayerPrefs.GetInt("SOUND") == 0) ? false : true;
-        if (isOn)
+        if (PlayerPrefs.GetInt("SOUND") != 0)
         {
             audioScouce.PlayOneShot(playClip);
         }

@@ -24,7 +24,7 @@ public class Tube : MonoBehaviour {
             other.gameObject.GetComponent<PlayerControl>().hitByTube();
         }
 
-        if (other .gameObject.tag == "remover")
+        if (other.gameObject.tag == "remover")
         {
             pool.free(gameObject);
             // Turns the point zone back on so the reused tube can score again.
