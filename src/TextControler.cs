@@ -4,11 +4,11 @@ using UnityEngine;
 /// Sets the text on this object's mesh and on the first child's mesh.
 /// </summary>
 public class TextControler : MonoBehaviour {
-	private tk2dTextMesh name;
+	private tk2dTextMesh nameMesh;
 	private tk2dTextMesh numPoints;
 	// Use this for initialization
 	void Start () {
-		name = this.GetComponent<tk2dTextMesh>();
+		nameMesh = this.GetComponent<tk2dTextMesh>();
 		// Expects the number mesh on child 0; another child order breaks setNumber.
 		numPoints = this.transform.GetChild(0).GetComponent<tk2dTextMesh>();
 	}
@@ -20,7 +20,7 @@ public class TextControler : MonoBehaviour {
 
 	public void setName(string text)
 	{
-		name.text = text;
+		nameMesh.text = text;
 	}
 
 	public void setNumber(string text)

@@ -3,8 +3,8 @@ using UnityEngine;
 public class UiDebugDisplay : MonoBehaviour {
     PlayerControl player;
     float time;
-    string in120SecSpeeevValue;
-    bool b;
+    string in120SecSpeedValue;
+    bool speedCaptured;
 	// Use this for initialization
 	void Start () {
 	    // Without a GUIText component the script disables itself for good.
@@ -28,13 +28,13 @@ public class UiDebugDisplay : MonoBehaviour {
 
         // The speed is captured once, the first frame after 120 seconds, and then shown under the
         // live values.
-        if ((time > 120) && !b)
+        if ((time > 120) && !speedCaptured)
         {
-            b = true;
-            in120SecSpeeevValue = "vel x: " + player.velocity.x + "\n";
+            speedCaptured = true;
+            in120SecSpeedValue = "vel x: " + player.velocity.x + "\n";
         }
 
        
-        guiText.text = "time : " + time + "\nvel x: " + player.velocity.x + "\nvel y: " + player.velocity.y + "\n " + in120SecSpeeevValue;
+        guiText.text = "time : " + time + "\nvel x: " + player.velocity.x + "\nvel y: " + player.velocity.y + "\n " + in120SecSpeedValue;
 	}
 }
